@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameConstants : MonoBehaviour 
+{
+	public static bool init = false;
+}

@@ -1,0 +1,5 @@
+public enum Bus_Unlocked_Status
+{
+    LOCKED,
+    UNLOCKED
+}

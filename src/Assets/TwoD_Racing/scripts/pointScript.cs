@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class pointScript : MonoBehaviour
+{
+    public static bool over;
+}

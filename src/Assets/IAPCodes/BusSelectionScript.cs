@@ -56,7 +56,7 @@ public class BusSelectionScript : MonoBehaviour
         HideAllVehicles();
         Cars[0].SetActive(true);
         cashText.text = " " + PlayerPrefs.GetInt("Cash");
-        PlayerPrefs.SetInt("Bus0Status", (int)Bus_Unlocked_Status.UNLOCKED);
+        PlayerPrefs.SetInt("Bus1Status", (int)Bus_Unlocked_Status.UNLOCKED);
         for (int i = 0; i < Cars.Length; i++)
         {
             if (PlayerPrefs.GetInt("Bus" + i + "Status") == (int)Bus_Unlocked_Status.UNLOCKED)

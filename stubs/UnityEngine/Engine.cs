@@ -50,12 +50,10 @@ namespace UnityEngine
                 m.started = true;
                 Call(m, "Start");
             }
-            foreach (MonoBehaviour m in Running().Where(m => m.enabled && m.started))
+            // Lazy: a script hidden or disabled earlier in this frame is skipped.
+            foreach (MonoBehaviour m in Running().Where(m => m.enabled && m.started && m.gameObject.activeInHierarchy))
             {
-                if (m.enabled && m.gameObject.activeInHierarchy)
-                {
-                    Call(m, "Update");
-                }
+                Call(m, "Update");
             }
             foreach (var invoke in invokes.Where(i => i.due <= time).OrderBy(i => i.due).ToList())
             {

@@ -50,8 +50,7 @@ public static class Player
 
     static void Click(string method)
     {
-        MonoBehaviour script = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
-            .FirstOrDefault(s => s.GetType().GetMethod(method, Type.EmptyTypes)?.DeclaringType == s.GetType());
+        MonoBehaviour script = Engine.Running().FirstOrDefault(s => s.GetType().GetMethod(method, Type.EmptyTypes)?.DeclaringType == s.GetType());
         if (script == null)
         {
             Console.WriteLine("No shown button does " + method);

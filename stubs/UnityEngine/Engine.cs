@@ -62,7 +62,8 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Running()
+        // The scripts of the shown objects, in scene order.
+        public static List<MonoBehaviour> Running()
         {
             return Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
         }

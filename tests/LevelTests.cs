@@ -43,6 +43,8 @@ public class LevelTests : Play
         StartLevel(level, mode);
         Assert.Equal(time, UnityEngine.Object.FindObjectOfType<GamePlayScript>().LevelTime);
         Assert.Equal(mode == 0, Shown("TimeText"));
+        Do("wait " + (time + 4));
+        Assert.Equal(mode == 0, Shown("FailDialog"));
     }
 
     [Fact]
@@ -73,7 +75,9 @@ public class LevelTests : Play
         StartLevel(1);
         Do("OnTriggerStay FinalPos1 1");
         Assert.Equal(0.3f, Fill());
-        Do("OnTriggerStay FinalPos2 1");
+        Do("OnTriggerStay FinalPos2 0.3");
+        Assert.InRange(Fill(), 0.4f, 0.5f);
+        Do("OnTriggerStay FinalPos2 0.5");
         Assert.Equal(0.6f, Fill());
         Do("OnTriggerStay FinalPos3 1");
         Assert.True(Shown("ParkedEffect") && Shown("WinEffect") && Shown("WinnerAudioEffect"));

@@ -53,7 +53,7 @@ public class FinalPositionScript : MonoBehaviour {
 		{
 			
 				filledImage.fillAmount += Time.deltaTime * 0.5f;
-				if(filledImage.fillAmount >= 0.3f)
+				if(filledImage.fillAmount >= 0.6f)
 				{
 					filledImage.fillAmount = 0.6f;
 				}

@@ -71,7 +71,7 @@ public class GamePlayScript : MonoBehaviour
             currentTime -= Time.deltaTime;
             TimeText.text = ToMinuteSeconds(currentTime);
         }
-        else if (GameStart && !GameComplete && currentTime <= 0)
+        else if (GameStart && !GameComplete && currentTime <= 0 && PlayerPrefs.GetInt("ModeSelection") != 1)
         {
             ShowGameOver();
             GameComplete = true;

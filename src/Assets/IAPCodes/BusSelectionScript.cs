@@ -256,7 +256,7 @@ public class BusSelectionScript : MonoBehaviour
                 Locked.SetActive(true);
                 BuyButton.SetActive(true);
                 SelectButton.SetActive(false);
-                BusPriceText.text = busPrices[(busNumber - 2)] + "$";
+                BusPriceText.text = busPrices[busNumber - 2] + "$";
                 if (ISMediationManager.instance.isRewardedVideoAvailable() == true)
                 {
                     Btn.SetActive(true);
@@ -383,7 +383,6 @@ public class BusSelectionScript : MonoBehaviour
         if (status == (int)Bus_Unlocked_Status.UNLOCKED || currentCar == 1)
         {
             PlayerPrefs.SetInt("SelectedCar", currentCar);
-            int x = PlayerPrefs.GetInt("C_Level");
             FindObjectOfType<GoogleMobileAdsDemoScript>().ShowInterstitial();
             Invoke("LoadlEvel", 1f);
             Loading.SetActive(true);

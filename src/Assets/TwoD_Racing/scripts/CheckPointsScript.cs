@@ -4,23 +4,23 @@ using UnityEngine.UI;
 public class CheckPointsScript : MonoBehaviour {
     Text cashText;
     public static float cashPrice;
-	bool chakpoint;
+	bool checkpoint;
 
     GameObject Controls;
 
-	AudioSource ad;
-	AudioSource ad1;
+	AudioSource loseAudio;
+	AudioSource checkpointAudio;
 
 	bool gameEnd; 
 
 	// Use this for initialization
 	void Start () {
 		gameEnd = false;
-        ad = GameObject.Find("LoseAudioEffect").GetComponent<AudioSource>();
-		ad1 = GameObject.Find("checkPointSoundEffect").GetComponent<AudioSource>();
+        loseAudio = GameObject.Find("LoseAudioEffect").GetComponent<AudioSource>();
+		checkpointAudio = GameObject.Find("checkPointSoundEffect").GetComponent<AudioSource>();
         Controls = GameObject.Find("Controls");
 
-        chakpoint = false;
+        checkpoint = false;
         cashPrice = 0;
 	}
 	
@@ -33,14 +33,14 @@ public class CheckPointsScript : MonoBehaviour {
         if(other.gameObject.tag == "checkpointlight")
         {
             other.gameObject.SetActive(false);
-            chakpoint = true;
-			ad1.Play ();
+            checkpoint = true;
+			checkpointAudio.Play ();
             Invoke("ReseTimeFun", 1f);
         }
     }
     void ReseTimeFun()
     {
-        chakpoint = false; 
+        checkpoint = false; 
     }
     void OnCollisionEnter(Collision col)
     { 
@@ -52,7 +52,7 @@ public class CheckPointsScript : MonoBehaviour {
 
                 VehicleManager.SelectedCar.transform.GetChild(3).gameObject.SetActive(true);
                 VehicleManager.SelectedCar.GetComponent<Rigidbody>().isKinematic = true;
-                ad.Play();
+                loseAudio.Play();
                 Controls.SetActive(false);
                 gameEnd = true;
                 GamePlayScript.GameStart = false;

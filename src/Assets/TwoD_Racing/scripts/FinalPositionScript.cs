@@ -12,13 +12,13 @@ public class FinalPositionScript : MonoBehaviour {
 	GameObject secondGOB;  
     GameObject MainCam;
     GameObject Controls;
-	GameObject ad;
+	GameObject winnerAudio;
 	bool gameEnd;  
 	// Use this for initialization
 	void Start () {
 		gameEnd = false;
-		ad   = GameObject.Find ("WinnerAudioEffect");
-		ad.SetActive (false);
+		winnerAudio = GameObject.Find ("WinnerAudioEffect");
+		winnerAudio.SetActive (false);
         Controls = GameObject.Find("Controls");
         MainCam = GameObject.Find("MainCamera");
 		first = true; 
@@ -75,7 +75,7 @@ public class FinalPositionScript : MonoBehaviour {
 					VehicleManager.SelectedCar.transform.GetChild(2).gameObject.SetActive(true);
 					VehicleManager.SelectedCar.transform.GetChild(4).gameObject.SetActive(true);
                     MainCam.SetActive(false);
-					ad.SetActive(true);
+					winnerAudio.SetActive(true);
 					 gameEnd = true;
 					GamePlayScript.GameStart = false;
 					Invoke("ShowGameFun",0.3f);

@@ -7,11 +7,11 @@ public class GameCompleteScript : MonoBehaviour
     public void NextClicked_FreeMode()
     {
         Time.timeScale = 1;
-        int x = PlayerPrefs.GetInt ("Current_FreeMode");
-        x++;
-        PlayerPrefs.SetInt ("Current_FreeMode",x);
+        int level = PlayerPrefs.GetInt ("Current_FreeMode");
+        level++;
+        PlayerPrefs.SetInt ("Current_FreeMode",level);
         Application.LoadLevel(Application.loadedLevel);
-        if(x>15)
+        if(level>15)
         {
             Application.LoadLevel("MainMenu");
         }
@@ -19,11 +19,11 @@ public class GameCompleteScript : MonoBehaviour
 	public void NextClicked()
 	{
         Time.timeScale = 1;
-        int x = PlayerPrefs.GetInt ("C_Level");
-        x++;
-        PlayerPrefs.SetInt ("C_Level",x);
+        int level = PlayerPrefs.GetInt ("C_Level");
+        level++;
+        PlayerPrefs.SetInt ("C_Level",level);
         Application.LoadLevel(Application.loadedLevel);
-        if(x>15)
+        if(level>15)
         {
             Application.LoadLevel("MainMenu");
         }

@@ -50,14 +50,14 @@ public class GamePlayScript : MonoBehaviour
         }
         GameStart = true;
         GameComplete = false;
-		int x = PlayerPrefs.GetInt("C_Level");
-		levelText.text = "Level" + x;
+		int level = PlayerPrefs.GetInt("C_Level");
+		levelText.text = "Level" + level;
         nitroObj = VehicleManager.SelectedCar.GetComponent<VehicleNitro>();
-		if(x == 11 || x == 12 || x == 13)
+		if(level == 11 || level == 12 || level == 13)
         {
             LevelTime = LevelTime + 10;
         }
-		if(x ==14 || x == 15 || x == 16 || x == 17 || x == 18 || x == 19 || x == 20)
+		if(level ==14 || level == 15 || level == 16 || level == 17 || level == 18 || level == 19 || level == 20)
         {
             LevelTime = LevelTime + 20;
         }
@@ -107,19 +107,19 @@ public class GamePlayScript : MonoBehaviour
 		print ("Show Game Complete fun Call "); 
         completeImg.enabled = true;
        
-        int x = PlayerPrefs.GetInt("T_Levels", 1);
-        int y = PlayerPrefs.GetInt("C_Level");
+        int unlockedLevels = PlayerPrefs.GetInt("T_Levels", 1);
+        int level = PlayerPrefs.GetInt("C_Level");
         int cash = PlayerPrefs.GetInt("Cash");
 		cash += 500;
 		CashText.text = 500 + string.Empty;
         PlayerPrefs.SetInt("Cash", cash);
         if (PlayerPrefs.GetInt("ModeSelection") == 0 )
         {
-            if (y == x)
+            if (level == unlockedLevels)
             {
-                x++;
+                unlockedLevels++;
 				print ("NEXT LEVEL");
-                PlayerPrefs.SetInt("T_Levels", x);
+                PlayerPrefs.SetInt("T_Levels", unlockedLevels);
             }
         }
         int ratePerf = PlayerPrefs.GetInt("AlreadyRated",0);

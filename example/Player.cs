@@ -9,30 +9,30 @@ public static class Player
 {
     public static void Do(string line)
     {
-        string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0)
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
         {
             return;
         }
-        switch (w[0])
+        switch (words[0])
         {
             case "wait":
-                Frames(float.Parse(w[1]), null);
+                Frames(float.Parse(words[1]), null);
                 break;
             case "set":
-                PlayerPrefs.SetInt(w[1], int.Parse(w[2]));
+                PlayerPrefs.SetInt(words[1], int.Parse(words[2]));
                 break;
             case "OnTriggerStay":
-                Frames(float.Parse(w[2]), () => Contact(w[0], w[1]));
+                Frames(float.Parse(words[2]), () => Contact(words[0], words[1]));
                 break;
             case "OnTriggerEnter":
             case "OnTriggerExit":
             case "OnCollisionEnter":
-                Contact(w[0], w[1]);
+                Contact(words[0], words[1]);
                 Engine.Tick(0);
                 break;
             default:
-                Click(w[0]);
+                Click(words[0]);
                 Engine.Tick(0);
                 break;
         }

@@ -40,12 +40,12 @@ public class SelectionTests : Play
     {
         for (int i = 3; i <= 7; i++)
         {
-            PlayerPrefs.SetInt("Bus" + i + "Status", 1);
+            PlayerPrefs.SetInt("Bus" + i + "Status", (int)Bus_Unlocked_Status.UNLOCKED);
         }
         Do("set Cash 5000", "RightClicked", "BuyButtonClicked");
         Assert.True(Shown("BuyDialog"));
         Do("YesButtonClickedBuyDialog");
-        Assert.Equal((1, 4000, "4000"), (Pref("Bus2Status"), Pref("Cash"), Text("Cash")));
+        Assert.Equal(((int)Bus_Unlocked_Status.UNLOCKED, 4000, "4000"), (Pref("Bus2Status"), Pref("Cash"), Text("Cash")));
         Assert.True(Shown("SelectButton"));
         Assert.False(Shown("BuyDialog") || Shown("Locked") || Shown("UnlockAllButton"));
     }
@@ -62,17 +62,17 @@ public class SelectionTests : Play
         Do("set Cash 1000", "BuyButtonClicked", "NoButtonClickedBuyDialog");
         Assert.False(Shown("BuyDialog"));
         Assert.True(Shown("Locked") && Shown("BuyButton"));
-        Assert.Equal((0, 1000), (Pref("Bus2Status"), Pref("Cash")));
+        Assert.Equal(((int)Bus_Unlocked_Status.LOCKED, 1000), (Pref("Bus2Status"), Pref("Cash")));
     }
 
     [Fact]
     public void EachRewardedVideoCountsOneDownAndTheLastUnlocks()
     {
         Do("RightClicked", "ShowRewardedVideoVehicle");
-        Assert.Equal(("1", 0), (Text("Videos"), Pref("Bus2Status")));
+        Assert.Equal(("1", (int)Bus_Unlocked_Status.LOCKED), (Text("Videos"), Pref("Bus2Status")));
         Assert.True(Shown("Locked"));
         Do("ShowRewardedVideoVehicle");
-        Assert.Equal(("0", 1), (Text("Videos"), Pref("Bus2Status")));
+        Assert.Equal(("0", (int)Bus_Unlocked_Status.UNLOCKED), (Text("Videos"), Pref("Bus2Status")));
         Assert.True(Shown("SelectButton"));
         Assert.False(Shown("Locked"));
     }
@@ -81,7 +81,7 @@ public class SelectionTests : Play
     public void UnlockAllFreesEveryBus()
     {
         Do("UnlockAll_Vehicles", "RightClicked");
-        Assert.All(Enumerable.Range(1, 10), i => Assert.Equal(1, Pref("Bus" + i + "Status")));
+        Assert.All(Enumerable.Range(1, 10), i => Assert.Equal((int)Bus_Unlocked_Status.UNLOCKED, Pref("Bus" + i + "Status")));
         Assert.True(Shown("SelectButton"));
         Assert.False(Shown("Locked"));
     }
